@@ -165,7 +165,7 @@ namespace Obsalin
                                 {
                                     step = 16;
                                     await nextPageElement[0].EvaluateFunctionAsync("");
-                                    var interval = new RandomGenerator().RandomNumber(Session.Cfg.IntervalNextPageMin, Session.Cfg.IntervalNextPageMax);
+                                    var interval = new RandomGenerator().RandomNumber(Session.Config.IntervalNextPageMin, Session.Config.IntervalNextPageMax);
                                     await Task.Delay(interval * 1000);
 
                                     await nextPageElement[0].EvaluateFunctionAsync("ZPLZY_B7dA8Yc5G2");

@@ -1,12 +1,12 @@
 using AngleSharp;
 using AngleSharp.Html.Parser;
-using Obsalin.Ang;
-using Obsalin.Api;
-using Obsalin.Shared;
 using Newtonsoft.Json;
 using Sunny.UI;
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
@@ -249,8 +249,9 @@ namespace Obsalin
                         }
 
                         Lead exist = null;
+                        Func<string, string, bool> same = (a, b) => !string.IsNullOrEmpty(a) && a == b;
                         if (!string.IsNullOrEmpty(car.ExtId))
-                            exist = Result.Datas.FirstOrDefault(x => x.Name == car.Name || x.Email == car.Email || x.Phone == car.Phone || (x.Country == car.Country && x.City == car.City && x.Address == car.Address));
+                            exist = Result.Datas.FirstOrDefault(x => same(x.Name, car.Name) || same(x.Email, car.Email) || same(x.Phone, car.Phone) || (x.Country == car.Country && x.City == car.City && same(x.Address, car.Address)));
 
                         if (exist != null)
                         {
@@ -329,6 +330,133 @@ namespace Obsalin
             catch (Exception ex)
             {
                 AddLog(string.Format("{0} æŠ“å–å¼‚å¸¸ï¼š {1}", step, ex.Message), "âš ï¸âš ï¸âš ï¸", true);
+            }
+        }
+    
+
+        public const int ToolId = 1;
+        public const string ToolCode = "ImmobilienDerstandardAt";
+        public const string ToolName = "Immobilien derStandard.at";
+
+        public bool IsDevelopment => Debugger.IsAttached;
+
+        public AppSession Session;
+        public ResultData Result;
+        private readonly WebView2DevToolsContext Driver;
+        private List<Log> logs;
+
+        private static string SessionFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Obsalin", ToolCode + ".json");
+
+        public FrmImmobilienDerstandardAt()
+        {
+            InitializeComponent();
+            Driver = new WebView2DevToolsContext(Browser.WebView.CoreWebView2);
+        }
+
+        private void FrmImmobilienDerstandardAt_Load(object sender, EventArgs e)
+        {
+            Session = File.Exists(SessionFile) ? JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionFile)) : new AppSession(ToolCode, ToolName, new AppSettings());
+            Result = new ResultData { Datas = Session.Results };
+            logs = Session.Logs;
+            TargetLimit.DataBindings.Add("Value", Session, "TargetLimit", false, DataSourceUpdateMode.OnPropertyChanged);
+            dataGridView.DataSource = new BindingSource { DataSource = Result.Datas };
+        }
+
+        private async void BtnStart_Click(object sender, EventArgs e)
+        {
+            BtnStart.Enabled = false;
+            Session.IsProcessing = true;
+            timerSaveSetting.Enabled = true;
+            await ParseWebContent();
+            await GetDetail();
+        }
+
+        private void BtnStop_Click(object sender, EventArgs e)
+        {
+            StopScrape();
+        }
+
+        private void BtnSettings_Click(object sender, EventArgs e)
+        {
+            new FrmImmobilienDerstandardAtSetting(Session).ShowDialog(this);
+            SaveSession(false);
+        }
+
+        private void timerSaveSetting_Tick(object sender, EventArgs e)
+        {
+            SaveSession(false);
+        }
+
+        public void StopScrape()
+        {
+            Session.IsProcessing = false;
+            BtnStart.Enabled = true;
+        }
+
+        public void AddLog(string message, string type, bool showInLog)
+        {
+            var log = new Log { Time = DateTime.Now, Type = type, Message = message };
+            logs.Add(log);
+            if (showInLog)
+                TxtLog.AppendText(string.Format("{0:HH:mm:ss} [{1}] {2}{3}", log.Time, type, message, Environment.NewLine));
+        }
+
+        public void ShowWaiting(int seconds)
+        {
+            LblStatus.Text = string.Format("Next step in {0} {1}", seconds, BaseConfig<FormTranslation>.Current.Seconds);
+        }
+
+        public void SaveSession(bool showLog)
+        {
+            Session.SetData(Result.Datas, logs);
+            Directory.CreateDirectory(Path.GetDirectoryName(SessionFile));
+            File.WriteAllText(SessionFile, JsonConvert.SerializeObject(Session));
+            if (showLog)
+                AddLog("Session saved: " + SessionFile, ThemeManager.LeadLogSuccess, true);
+        }
+    }
+
+    public class ResultData
+    {
+        public List<Lead> Datas { get; set; }
+
+        public void AddData(Lead lead)
+        {
+            Datas.Add(lead);
+            lead.Progres = 2;
+        }
+    }
+
+    public static class DriverExtensions
+    {
+        public static async Task<WebView2.DevTools.Dom.HtmlElement> FindElementSafe(this WebView2DevToolsContext driver, string xpath, bool wait)
+        {
+            return (await driver.FindElementsSafe(xpath, wait)).FirstOrDefault();
+        }
+
+        public static async Task<WebView2.DevTools.Dom.HtmlElement[]> FindElementsSafe(this WebView2DevToolsContext driver, string xpath, bool wait)
+        {
+            try
+            {
+                if (wait && await driver.WaitForXPathAsync(xpath) == null)
+                    return new WebView2.DevTools.Dom.HtmlElement[0];
+                return await driver.XPathAsync(xpath);
+            }
+            catch (System.Xml.XPath.XPathException)
+            {
+                return new WebView2.DevTools.Dom.HtmlElement[0];
+            }
+        }
+
+        public static void ShowData(this DataGridView grid, TabResult tab)
+        {
+            ((BindingSource)grid.DataSource).ResetBindings(false);
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                var width = (int?)typeof(TabResult).GetProperty(column.DataPropertyName)?.GetValue(tab) ?? 0;
+                column.Visible = width > 0;
+                if (width > 0)
+                    column.Width = width;
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -39,5 +40,75 @@ namespace Obsalin
         public IndonetworkShowroomAddress showroom_address { get; set; }
 
         public string verification_status { get; set; }
+    }
+}
+
+namespace Obsalin
+{
+    public class IndonetworkUserImages
+    {
+    }
+
+    public class IndonetworkShowroomAddress
+    {
+    }
+
+    public class Lead
+    {
+        public string ExtId { get; set; }
+        public string Url { get; set; }
+        public string Name { get; set; }
+        public string Username { get; set; }
+        public string Photo { get; set; }
+        public string Postal { get; set; }
+        public string City { get; set; }
+        public string Address { get; set; }
+        public string Country { get; set; }
+        public string Phone { get; set; }
+        public string Email { get; set; }
+        public string Website { get; set; }
+        public string Category { get; set; }
+        public int Progres { get; set; }
+    }
+
+    public class LeadTarget
+    {
+        public string ExtId { get; set; }
+        public string Name { get; set; }
+        public string Url { get; set; }
+        public string ToolCode { get; set; }
+        public string Keyword { get; set; }
+
+        public LeadTarget(string extId, string name, string url, string toolCode, string keyword)
+        {
+            ExtId = extId;
+            Name = name;
+            Url = url;
+            ToolCode = toolCode;
+            Keyword = keyword;
+        }
+    }
+
+    public class Log
+    {
+        public DateTime Time { get; set; }
+        public string Type { get; set; }
+        public string Message { get; set; }
+    }
+
+    public class DataList
+    {
+        public string Name { get; set; }
+        public string Url { get; set; }
+    }
+
+    public class TabResult
+    {
+        public int Name { get; set; }
+        public int Phone { get; set; }
+        public int City { get; set; }
+        public int Address { get; set; }
+        public int Postal { get; set; }
+        public int Website { get; set; }
     }
 }
