@@ -67,6 +67,14 @@ namespace Obsalin.Tests
             Assert.Equal(expected, Tool.Result.Datas.Select(l => $"{l.Name}|{l.Username}|{l.Photo}|{l.Address}"));
             Assert.Equal(new[] { "Anna Berger", "Max Huber" }, JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionFile)).Results.Select(l => l.Name));
             Assert.Equal("tester: 2 leads", Menu.Controls.OfType<Label>().Single().Text);
+            var columns = Get<DataGridView>(Tool, "dataGridView").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible);
+            Assert.Equal(new[] { "Name 250", "Postal 130", "City 170", "Address 100", "Phone 150", "Website 100" }, columns.Select(c => c.DataPropertyName + " " + c.Width));
+
+            using (var reopened = new FrmImmobilienDerstandardAt())
+            {
+                reopened.Show();
+                Assert.Equal(2, Get<DataGridView>(reopened, "dataGridView").Rows.Count);
+            }
         }
 
         [Fact]
@@ -82,19 +90,21 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void StopEndsTheRunBeforeAnyDetail()
+        public void TheTargetLimitBoundsTheTargetsAndStopEndsTheRunBeforeAnyDetail()
         {
             Detail("d1.html", "Anna Berger", "anna", "anna.jpg", "1010 Wien, Ring 1");
-            Navigate(Page("list.html", "<ul><li><a href='d1.html'><span>Entry</span></a></li></ul>"));
+            Navigate(Page("list.html", "<ul><li><a href='d1.html'><span>1</span></a></li><li><a href='d2.html'><span>2</span></a></li></ul>"));
+            Get<NumericUpDown>(Tool, "TargetLimit").Value = 1;
 
             var completed = false;
             WhenCompleted(() => completed = true);
             Click(Tool, "BtnStart");
             Click(Tool, "BtnStop");
-            Pump(() => Tool.Session.Targets.Count == 1);
+            Pump(() => Tool.Session.Targets.Count > 0);
             var stopped = System.Diagnostics.Stopwatch.StartNew();
             Pump(() => stopped.ElapsedMilliseconds > 3000);
 
+            Assert.Single(Tool.Session.Targets);
             Assert.Empty(Tool.Result.Datas);
             Assert.False(completed);
         }
