@@ -5,9 +5,9 @@ using Sunny.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -332,7 +332,6 @@ namespace Obsalin
                 AddLog(string.Format("{0} æŠ“å–å¼‚å¸¸ï¼š {1}", step, ex.Message), "âš ï¸âš ï¸âš ï¸", true);
             }
         }
-    
 
         public const int ToolId = 1;
         public const string ToolCode = "ImmobilienDerstandardAt";

@@ -156,6 +156,7 @@ namespace WebView2.DevTools.Dom
 
             public JsStyle style => new JsStyle { backgroundImage = Regex.Match(node.GetAttributeValue("style", ""), @"background-image\s*:\s*([^;]+)").Groups[1].Value.Trim() };
 
+            // The page shows as text only: there is no caret or scroll position for focus to move.
             public void focus()
             {
             }
