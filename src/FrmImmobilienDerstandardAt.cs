@@ -89,7 +89,7 @@ namespace Obsalin
                             {
                                 car.Name = await heads.First().EvaluateFunctionAsync<string>("function() { return this.innerText }", heads.First());
                             }
-                            else
+                            else if (heads.Length > 0)
                             {
                                 car.Name = await heads.Last().EvaluateFunctionAsync<string>(Module1.SERT("ಁೄ\u0CD9\u0CDAೄಁೊ\u0C8Dಊಊಁಖರಁಜಐ", 1976962276), heads.Last());
                             }
@@ -131,7 +131,7 @@ namespace Obsalin
                             {
                                 car.Photo = await images.First().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.First());
                             }
-                            else
+                            else if (images.Length > 0)
                             {
                                 car.Photo = await images.Last().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.Last());
                             }

@@ -78,15 +78,16 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void ALeadAtTheAddressOfAnotherIsARepeat()
+        public void ALeadAtTheAddressOfAnotherIsARepeatAndOneWithoutTitleOrPhotoIsKeptUnderItsUser()
         {
             Tool.Session.IsProcessing = true;
             Tool.Session.Targets.Add(new LeadTarget("1", "", Detail("d1.html", "Anna Berger", "anna", "anna.jpg", "1010 Wien, Ring 1"), "", ""));
             Tool.Session.Targets.Add(new LeadTarget("2", "", Detail("d2.html", "Eva Berger", "eva", "eva.jpg", "1010 Wien, Ring 1"), "", ""));
+            Tool.Session.Targets.Add(new LeadTarget("3", "", Page("d3.html", "<div class='profile'><p>Agent | to max</p></div><address>8010 Graz</address>"), "", ""));
 
             RunUntilCompleted(() => Tool.GetDetail());
 
-            Assert.Equal(new[] { "Anna Berger" }, Tool.Result.Datas.Select(l => l.Name));
+            Assert.Equal(new[] { "Anna Berger|anna|anna.jpg", "max||" }, Tool.Result.Datas.Select(l => $"{l.Name}|{l.Username}|{l.Photo}"));
         }
 
         [Fact]
