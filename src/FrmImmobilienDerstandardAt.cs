@@ -377,7 +377,9 @@ namespace Obsalin
 
         private void BtnSettings_Click(object sender, EventArgs e)
         {
-            new FrmImmobilienDerstandardAtSetting(Session).ShowDialog(this);
+            var config = Session.Config.Adapt<AppSettings>();
+            if (new FrmImmobilienDerstandardAtSetting(Session).ShowDialog(this) != DialogResult.OK)
+                Session.Config = config;
             SaveSession(false);
         }
 

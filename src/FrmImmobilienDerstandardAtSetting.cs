@@ -150,6 +150,8 @@ namespace Obsalin
             catch(Exception ex)
             {
                 App.Debug(string.Format("", step, ex.Message), "苀苧苯苦");
+                MessageBox.Show(this, ex.Message, Text);
+                DialogResult = DialogResult.None;
             }
         }
 

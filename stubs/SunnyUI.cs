@@ -16,13 +16,8 @@ namespace Sunny.UI
             Controls.Add(panel);
             CancelButton = btnCancel;
             btnCancel.DialogResult = DialogResult.Cancel;
-        }
-
-        protected override void OnLoad(System.EventArgs e)
-        {
-            // Registered last, so the form's own Click handlers run before the dialog closes.
+            // Registered first, as the library does, so a form's own Click handler runs after it and may set DialogResult back to None.
             btnOK.Click += (s, a) => DialogResult = DialogResult.OK;
-            base.OnLoad(e);
         }
     }
 

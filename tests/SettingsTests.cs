@@ -14,7 +14,7 @@ namespace Obsalin.Tests
         }
 
         [Fact]
-        public void OkStoresTheFieldsResetGivesTheDefaultsAndABadIntervalIsKeptOut()
+        public void OkStoresTheFieldsResetGivesTheDefaultsABadIntervalIsShownAndKeepsTheSettings()
         {
             OnSettings(form =>
             {
@@ -36,6 +36,8 @@ namespace Obsalin.Tests
             Assert.Equal(3, JsonConvert.DeserializeObject<AppSession>(File.ReadAllText(SessionFile)).Config.IntervalDetailMax);
 
             string password = null, username = null, intervalMax = null;
+            var shown = false;
+            var result = DialogResult.OK;
             OnSettings(form =>
             {
                 password = Get<TextBox>(form, "Password").Text;
@@ -43,12 +45,17 @@ namespace Obsalin.Tests
                 username = Get<TextBox>(form, "Username").Text;
                 intervalMax = Get<TextBox>(form, "IntervalDetailMax").Text;
                 Get<TextBox>(form, "IntervalDetailMin").Text = "";
+                WhenOpened(box => box.GetType().DeclaringType == typeof(MessageBox), box => { shown = true; box.Close(); });
                 Click(form, "btnOK");
+                result = form.DialogResult;
+                Click(form, "btnCancel");
             });
 
             Assert.Equal("secret", password);
             Assert.Equal(new[] { "", "5" }, new[] { username, intervalMax });
-            Assert.Equal(2, Tool.Session.Config.IntervalDetailMin);
+            Assert.Equal(new object[] { true, DialogResult.None }, new object[] { shown, result });
+            config = Tool.Session.Config;
+            Assert.Equal(new object[] { "agent", "+xx xxx xxxxxxx", true, 2 }, new object[] { config.Username, config.PhoneFormat, config.IsSaveOnlyHasPhone, config.IntervalDetailMin });
         }
 
         [Fact]
