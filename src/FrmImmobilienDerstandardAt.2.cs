@@ -38,6 +38,7 @@ namespace Obsalin
                     {
                         this.AddLog("", ThemeManager.LeadLogException, true);
                         this.StopScrape();
+                        return;
                     }
                     step = 3;
 
@@ -52,6 +53,7 @@ namespace Obsalin
                     {
                         this.AddLog("", ThemeManager.LeadLogException, true);
                         this.StopScrape();
+                        return;
                     }
 
                     step = 4;
@@ -62,6 +64,7 @@ namespace Obsalin
                             continue;
                         }
                         {
+                            dataList = new DataList();
                             await link.EvaluateFunctionAsync("el => el.focus()");
                             step = 5;
                             if (IsDevelopment) App.IsiListKode(ToolId, 201, "Start GetEtsAll", "");
@@ -134,7 +137,7 @@ namespace Obsalin
                             step = 12;
                             var elementArray = await element.XPathAsync(xpath);
 
-                            if (elementArray != null)
+                            if (elementArray.Length > 0)
                             {
                                 step = 13;
                                 var nextPageValue = await elementArray[0].EvaluateFunctionAsync<string>("ZPEqc5uJd_PIYwZpGaOwdreUvQeY_dA7", elementArray[0]);
