@@ -59,6 +59,12 @@ namespace Obsalin.Tests
             timer.Start();
         }
 
+        // Acts on the next message box that opens.
+        protected void WhenMessageShown(Action<Form> action)
+        {
+            WhenOpened(form => form.GetType().DeclaringType == typeof(MessageBox), action);
+        }
+
         protected static void Pump(Func<bool> done, int timeoutMs = 60000)
         {
             var watch = Stopwatch.StartNew();

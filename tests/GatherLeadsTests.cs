@@ -41,7 +41,7 @@ namespace Obsalin.Tests
 
         private void WhenCompleted(System.Action action)
         {
-            WhenOpened(form => form.GetType().DeclaringType == typeof(MessageBox), form => { action(); form.Close(); });
+            WhenMessageShown(form => { action(); form.Close(); });
         }
 
         // Starts the run and dismisses the completed message that ends it.

@@ -45,7 +45,7 @@ namespace Obsalin.Tests
                 username = Get<TextBox>(form, "Username").Text;
                 intervalMax = Get<TextBox>(form, "IntervalDetailMax").Text;
                 Get<TextBox>(form, "IntervalDetailMin").Text = "";
-                WhenOpened(box => box.GetType().DeclaringType == typeof(MessageBox), box => { shown = true; box.Close(); });
+                WhenMessageShown(box => { shown = true; box.Close(); });
                 Click(form, "btnOK");
                 result = form.DialogResult;
                 Click(form, "btnCancel");
