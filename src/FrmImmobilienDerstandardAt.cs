@@ -36,25 +36,24 @@ namespace Obsalin
                 }));
                 step = 2;
 
-                var target_handle = Session.Targets.ToList();
-                foreach (var target in target_handle)
+                foreach (var target in Session.Targets.ToList())
                 {
                     if (Session.IsProcessing != true)
                         return;
 
                     step = 3;
-                    var car = target.Adapt<Lead>();
+                    var lead = target.Adapt<Lead>();
                     index++;
-                    currentUrl = car.Url;
-                    AddLog("ğŸ¥‚ å¤„ç†ï¼š{0} {1} {2}".FormatWith(BaseConfig<FormTranslation>.Current.GetDetail, index, total, car.Name), Module1.SERT("鞯鞈鞀鞉", 1931843558), true);
-                    await Browser.NavigateAndWaitAsync(car.Url, 30000);
+                    currentUrl = lead.Url;
+                    AddLog("ğŸ¥‚ å¤„ç†ï¼š{0} {1} {2}".FormatWith(BaseConfig<FormTranslation>.Current.GetDetail, index, total, lead.Name), Module1.SERT("鞯鞈鞀鞉", 1931843558), true);
+                    await Browser.NavigateAndWaitAsync(lead.Url, 30000);
 
                     if (Session.IsProcessing != true)
                         return;
 
                     step = 5;
-                    car.ExtId = null;
-                    car.Category = Session.Category;
+                    lead.ExtId = null;
+                    lead.Category = Session.Category;
                     await Task.Delay(2000);
 
                     step = 6;
@@ -69,7 +68,7 @@ namespace Obsalin
                     if (container == null)
                     {
                         AddLog("", Module1.SERT("࣠ࣗࣗ࣊ࣗ", 1227622565), true);
-                        Session.Targets.RemoveAll(x => x.Url.Suffix(3) == car.Url.Suffix(3));
+                        Session.Targets.RemoveAll(x => x.Url.Suffix(3) == lead.Url.Suffix(3));
                     }
                     else
                     {
@@ -87,11 +86,11 @@ namespace Obsalin
                             var heads = await container.XPathAsync(xpath);
                             if (heads.Length > 0)
                             {
-                                car.Name = await heads.First().EvaluateFunctionAsync<string>("function() { return this.innerText }", heads.First());
+                                lead.Name = await heads.First().EvaluateFunctionAsync<string>("function() { return this.innerText }", heads.First());
                             }
                             else if (heads.Length > 0)
                             {
-                                car.Name = await heads.Last().EvaluateFunctionAsync<string>(Module1.SERT("ಁೄ\u0CD9\u0CDAೄಁೊ\u0C8Dಊಊಁಖರಁಜಐ", 1976962276), heads.Last());
+                                lead.Name = await heads.Last().EvaluateFunctionAsync<string>(Module1.SERT("ಁೄ\u0CD9\u0CDAೄಁೊ\u0C8Dಊಊಁಖರಁಜಐ", 1976962276), heads.Last());
                             }
                         }
 
@@ -107,14 +106,14 @@ namespace Obsalin
                             var texts = await container.XPathAsync(xpath);
                             if (texts.Length > 0)
                             {
-                                car.Username = await texts.Last().EvaluateFunctionAsync<string>("function() { return this.innerText.trim().split(\"|\").pop().replaceAll(\"to\", \"\").trim() }", texts.Last());
+                                lead.Username = await texts.Last().EvaluateFunctionAsync<string>("function() { return this.innerText.trim().split(\"|\").pop().replaceAll(\"to\", \"\").trim() }", texts.Last());
                             }
                         }
 
-                        if (car.Name.IsNullOrEmpty())
+                        if (lead.Name.IsNullOrEmpty())
                         {
-                            car.Name = car.Username;
-                            car.Username = null;
+                            lead.Name = lead.Username;
+                            lead.Username = null;
                         }
 
                         step = 9;
@@ -129,11 +128,11 @@ namespace Obsalin
                             var images = await container.XPathAsync(xpath);
                             if (images.Length > 0)
                             {
-                                car.Photo = await images.First().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.First());
+                                lead.Photo = await images.First().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.First());
                             }
                             else if (images.Length > 0)
                             {
-                                car.Photo = await images.Last().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.Last());
+                                lead.Photo = await images.Last().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.Last());
                             }
                         }
 
@@ -149,21 +148,21 @@ namespace Obsalin
                             var table = await Driver.FindElementSafe(xpath, true);
                             if (table != null)
                             {
-                                var phoneLine = await table.EvaluateFunctionAsync<string>("function() { return this.textContent }");
-                                if (!string.IsNullOrWhiteSpace(phoneLine))
+                                var addressLine = await table.EvaluateFunctionAsync<string>("function() { return this.textContent }");
+                                if (!string.IsNullOrWhiteSpace(addressLine))
                                 {
-                                    var firstLine = phoneLine.Split(Module1.SERT("苔", 1036419832), StringSplitOptions.None).FirstOrDefault()?.Trim();
+                                    var firstLine = addressLine.Split(Module1.SERT("苔", 1036419832), StringSplitOptions.None).FirstOrDefault()?.Trim();
                                     if (!string.IsNullOrEmpty(firstLine))
                                     {
-                                        var vs = firstLine.Split(Module1.SERT("蟝", 818055165), StringSplitOptions.RemoveEmptyEntries);
-                                        if (vs.Length > 1)
+                                        var parts = firstLine.Split(Module1.SERT("蟝", 818055165), StringSplitOptions.RemoveEmptyEntries);
+                                        if (parts.Length > 1)
                                         {
-                                            car.Postal = vs.First();
-                                            car.City = vs.Last();
+                                            lead.Postal = parts.First();
+                                            lead.City = parts.Last();
                                         }
                                     }
-                                    car.Address = phoneLine.Trim();
-                                    car.Country = "";
+                                    lead.Address = addressLine.Trim();
+                                    lead.Country = "";
                                 }
                             }
                         }
@@ -193,20 +192,20 @@ namespace Obsalin
                                 var texts = await Driver.FindElementsSafe(phoneXpath, true);
                                 if (texts.Length > 0)
                                 {
-                                    car.Phone = await texts.First().EvaluateFunctionAsync<string>("", texts.First());
-                                    if (!string.IsNullOrEmpty(car.Phone))
+                                    lead.Phone = await texts.First().EvaluateFunctionAsync<string>("", texts.First());
+                                    if (!string.IsNullOrEmpty(lead.Phone))
                                     {
-                                        car.Phone = car.Phone.ExtractNumber();
-                                        if (car.Phone.StartsWith(Module1.SERT("隇隀", 451778227)))
+                                        lead.Phone = lead.Phone.ExtractNumber();
+                                        if (lead.Phone.StartsWith(Module1.SERT("隇隀", 451778227)))
                                         {
-                                            car.Phone = car.Phone.ReplaceFirst(Module1.SERT("꺓꺔", 948088487), "");
-                                            if (car.Phone.StartsWith(Module1.SERT("稊稍", 429357630)))
-                                                car.Phone = car.Phone.ReplaceFirst(Module1.SERT("怨怯", 2119065628), "");
+                                            lead.Phone = lead.Phone.ReplaceFirst(Module1.SERT("꺓꺔", 948088487), "");
+                                            if (lead.Phone.StartsWith(Module1.SERT("稊稍", 429357630)))
+                                                lead.Phone = lead.Phone.ReplaceFirst(Module1.SERT("怨怯", 2119065628), "");
                                         }
                                     }
 
-                                    if (!string.IsNullOrEmpty(car.Phone))
-                                        car.Phone = StringHelper.FormatPhone(car.Phone, Session.Config.PhoneFormat, Session.Config.FilterPhoneInitial);
+                                    if (!string.IsNullOrEmpty(lead.Phone))
+                                        lead.Phone = StringHelper.FormatPhone(lead.Phone, Session.Config.PhoneFormat, Session.Config.FilterPhoneInitial);
                                 }
                             }
                         }
@@ -224,48 +223,48 @@ namespace Obsalin
                             var links = await container.XPathAsync(xpath);
                             if (links.Length > 0)
                             {
-                                car.Website = await links[0].EvaluateFunctionAsync<string>("", links[0]);
+                                lead.Website = await links[0].EvaluateFunctionAsync<string>("", links[0]);
                             }
                         }
 
-                        if (string.IsNullOrEmpty(car.ExtId))
+                        if (string.IsNullOrEmpty(lead.ExtId))
                         {
-                            if (!string.IsNullOrEmpty(car.Phone))
+                            if (!string.IsNullOrEmpty(lead.Phone))
                             {
-                                car.ExtId = car.Phone;
+                                lead.ExtId = lead.Phone;
                             }
-                            else if (!string.IsNullOrEmpty(car.Email))
+                            else if (!string.IsNullOrEmpty(lead.Email))
                             {
-                                car.ExtId = car.Email;
+                                lead.ExtId = lead.Email;
                             }
-                            else if (!string.IsNullOrEmpty(car.Name))
+                            else if (!string.IsNullOrEmpty(lead.Name))
                             {
-                                car.ExtId = car.Name;
+                                lead.ExtId = lead.Name;
                             }
                             else
                             {
-                                car.ExtId = "";
+                                lead.ExtId = "";
                             }
                         }
 
                         Lead exist = null;
                         Func<string, string, bool> same = (a, b) => !string.IsNullOrEmpty(a) && a == b;
-                        if (!string.IsNullOrEmpty(car.ExtId))
-                            exist = Result.Datas.FirstOrDefault(x => same(x.Name, car.Name) || same(x.Email, car.Email) || same(x.Phone, car.Phone) || (x.Country == car.Country && x.City == car.City && same(x.Address, car.Address)));
+                        if (!string.IsNullOrEmpty(lead.ExtId))
+                            exist = Result.Datas.FirstOrDefault(x => same(x.Name, lead.Name) || same(x.Email, lead.Email) || same(x.Phone, lead.Phone) || (x.Country == lead.Country && x.City == lead.City && same(x.Address, lead.Address)));
 
                         if (exist != null)
                         {
-                            AddLog(string.Format("ğŸ˜Š ç¬¬ {0} æ¡ï¼š{1} çš„èµ„æ–™å·²ç»æŠ“å–è¿‡äº†ï¼Œè·³è¿‡{2}!", step, car.Url, BaseConfig<FormTranslation>.Current.DuplicateData), Module1.SERT("坤坃坋坂", 893605677), true);
-                            Session.Targets.RemoveAll(x => x.Url.Suffix(3) == car.Url.Suffix(3));
+                            AddLog(string.Format("ğŸ˜Š ç¬¬ {0} æ¡ï¼š{1} çš„èµ„æ–™å·²ç»æŠ“å–è¿‡äº†ï¼Œè·³è¿‡{2}!", step, lead.Url, BaseConfig<FormTranslation>.Current.DuplicateData), Module1.SERT("坤坃坋坂", 893605677), true);
+                            Session.Targets.RemoveAll(x => x.Url.Suffix(3) == lead.Url.Suffix(3));
                         }
                         else
                         {
                             step = 16;
-                            if (!string.IsNullOrEmpty(car.ExtId))
+                            if (!string.IsNullOrEmpty(lead.ExtId))
                             {
                                 step = 19;
-                                Session.Targets.RemoveAll(x => x.Url.Suffix(3) == car.Url.Suffix(3));
-                                Result.AddData(car);
+                                Session.Targets.RemoveAll(x => x.Url.Suffix(3) == lead.Url.Suffix(3));
+                                Result.AddData(lead);
                                 var tabRes = new TabResult();
                                 tabRes.Name = 250;
                                 tabRes.Phone = 150;
@@ -290,7 +289,7 @@ namespace Obsalin
 
                             step = 18;
                             if (Session.IsDebug)
-                                AddLog(JsonConvert.SerializeObject(car), Module1.SERT("ᢢᢅᢍᢄ", 1276516587), true);
+                                AddLog(JsonConvert.SerializeObject(lead), Module1.SERT("ᢢᢅᢍᢄ", 1276516587), true);
 
                             if (Session.IsProcessing != true)
                                 return;
