@@ -120,9 +120,9 @@ namespace Obsalin
                     {
                         pagerXPath = "";
                     }
-                    var element = await Driver.FindElementSafe(pagerXPath, true);
+                    var pager = await Driver.FindElementSafe(pagerXPath, true);
 
-                    if (element != null)
+                    if (pager != null)
                     {
                         step = 11;
                         if (Session.Targets.Count < Session.TargetLimit)
@@ -135,14 +135,14 @@ namespace Obsalin
                                 xpath = "";
                             }
                             step = 12;
-                            var elementArray = await element.XPathAsync(xpath);
+                            var currentPageElement = await pager.XPathAsync(xpath);
 
-                            if (elementArray.Length > 0)
+                            if (currentPageElement.Length > 0)
                             {
                                 step = 13;
-                                var nextPageValue = await elementArray[0].EvaluateFunctionAsync<string>("ZPEqc5uJd_PIYwZpGaOwdreUvQeY_dA7", elementArray[0]);
+                                var currentPageValue = await currentPageElement[0].EvaluateFunctionAsync<string>("ZPEqc5uJd_PIYwZpGaOwdreUvQeY_dA7", currentPageElement[0]);
                                 step = 14;
-                                var nextPage = int.Parse(nextPageValue) + 1;
+                                var nextPage = int.Parse(currentPageValue) + 1;
                                 var strNextIndex = nextPage.ToString();
 
                                 if (IsDevelopment) App.IsiListKode(ToolId, 201, "", "" + strNextIndex + "");
@@ -162,7 +162,7 @@ namespace Obsalin
                                     }
                                 }
 
-                                var nextPageElement = await element.XPathAsync(nextXPath ?? "");
+                                var nextPageElement = await pager.XPathAsync(nextXPath ?? "");
 
                                 if (nextPageElement.Length > 0)
                                 {
