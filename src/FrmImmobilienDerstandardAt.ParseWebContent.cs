@@ -8,7 +8,6 @@ using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using Sunny.UI;
 using WebView2.DevTools.Dom;
-using Obsalin;
 
 namespace Obsalin
 {
@@ -177,12 +176,12 @@ namespace Obsalin
                                 }
                                 else
                                 {
-                                    this.AddLog(Sunny.UI.BaseConfig<FormTranslation>.Current.LimitResults, ThemeManager.LeadLogWarning, true);
+                                    this.AddLog(BaseConfig<FormTranslation>.Current.LimitResults, ThemeManager.LeadLogWarning, true);
                                 }
                             }
                             else
                             {
-                                this.AddLog(Sunny.UI.BaseConfig<FormTranslation>.Current.LimitResults, ThemeManager.LeadLogWarning, true);
+                                this.AddLog(BaseConfig<FormTranslation>.Current.LimitResults, ThemeManager.LeadLogWarning, true);
                             }
                         }
                     }
