@@ -88,10 +88,6 @@ namespace Obsalin
                             {
                                 lead.Name = await heads.First().EvaluateFunctionAsync<string>("function() { return this.innerText }", heads.First());
                             }
-                            else if (heads.Length > 0)
-                            {
-                                lead.Name = await heads.Last().EvaluateFunctionAsync<string>(Module1.SERT("ಁೄ\u0CD9\u0CDAೄಁೊ\u0C8Dಊಊಁಖರಁಜಐ", 1976962276), heads.Last());
-                            }
                         }
 
                         // UserName
@@ -129,10 +125,6 @@ namespace Obsalin
                             if (images.Length > 0)
                             {
                                 lead.Photo = await images.First().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.First());
-                            }
-                            else if (images.Length > 0)
-                            {
-                                lead.Photo = await images.Last().EvaluateFunctionAsync<string>("function() { return this.style.backgroundImage.slice(5, -2) }", images.Last());
                             }
                         }
 
